@@ -1,0 +1,25 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+public partial class Info : PageBase
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if ((Request.QueryString["infoid"] == null) || (Request.QueryString["infoItem"] == ""))
+        {
+            InfoItem1.Visible = false;
+            InfoList1.Visible = true;
+            InfoList1.AsRefferer = "info.aspx";
+        }
+        else
+        {
+            InfoItem1.Visible = true;
+            InfoList1.Visible = false;
+        }
+    }
+}

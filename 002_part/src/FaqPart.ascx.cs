@@ -1,0 +1,9 @@
+using System;
+
+public partial class UserControls_FaqPart : PagePartBase
+{
+    protected new void Page_Load(object sender, EventArgs e)
+    {
+        FAQGrid1.AsRefferer = AsRefferer;
+    }
+}
