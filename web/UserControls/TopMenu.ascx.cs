@@ -13,7 +13,7 @@ public partial class UserControls_TopMenu : PagePartBase
         {
             if (key.ToLower() != "ref")
             {
-                Refferer += Server.UrlEncode(key) + "=" + Server.UrlEncode(Request.QueryString[key]);
+                Refferer += (Refferer.Contains("?") ? "&" : "?") + Server.UrlEncode(key) + "=" + Server.UrlEncode(Request.QueryString[key]);
             }
         }
 

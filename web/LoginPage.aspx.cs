@@ -38,6 +38,9 @@ public partial class LoginPage : System.Web.UI.Page
                 e.Authenticated = AuthenticateNDS(Login1.UserName, Login1.Password);
                 break;
         }
+
+        if (e.Authenticated)
+            Session["UserInfo"] = global::User.Parse(authView[0].Row);
     }
 
     protected bool AuthenticateDS(string Username, string Password)
