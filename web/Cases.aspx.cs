@@ -51,10 +51,10 @@ public partial class Cases : PageBase
                 {
                     switch ((CaseContactRole)Convert.ToInt32(row[0]))
                     {
-                        case CaseContactRole.Handler:
+                        case CaseContactRole.DS_CASE_CONTACT_HANDLER:
                             SetRoleLabelText(((Label)e.Row.FindControl("lblRoles")), "H");                            
                             break;
-                        case CaseContactRole.IsPerson:
+                        case CaseContactRole.DS_CASE_CONTACT_ORDERER:
                             SetRoleLabelText(((Label)e.Row.FindControl("lblRoles")), "B");                            
                             break;
                     }
@@ -77,7 +77,7 @@ public partial class Cases : PageBase
     }
     protected void GridView1_SelectedIndexChanged(object sender, EventArgs e)
     {
-        Session["SelectedCaseId"] = GridView1.DataKeys[0].Value;
+        Session["SelectedCaseId"] = GridView1.DataKeys[GridView1.SelectedIndex].Value;
     }
 
     protected void ShowCase(object sender, EventArgs e)

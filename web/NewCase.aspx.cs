@@ -15,7 +15,7 @@ public partial class NewCase : PageBase
         if (!Page.IsPostBack)
         {
             Session["NewCaseUid"] = Guid.NewGuid().ToString();
-            txtCaseName.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnSaveCase.UniqueID + "').click();return false;} else { return true; }";
+            txtCaseName.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnSaveCase.ClientID + "').click();return false;} else { return true; }";
         }
     }
 

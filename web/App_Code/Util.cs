@@ -34,9 +34,9 @@ public class Util
     public static string GetFileUploadPath()
     {
         string filePath = System.Configuration.ConfigurationManager.AppSettings["FileUploadPath"];
-        if (filePath.Substring(filePath.Length - 1) != "\\")
+        if (filePath.Substring(filePath.Length - 1) != System.IO.Path.DirectorySeparatorChar.ToString())
         {
-            return filePath + "\\";
+            return filePath + System.IO.Path.DirectorySeparatorChar;
         }
 
         return filePath;
