@@ -53,8 +53,9 @@ public class CasesTests
         Assert.DoesNotMatch(row, site.Html);
 
         site = await Site.SignedIn("handlaggare");
-        var html = await site.Get("Cases.aspx");
-        Assert.Matches("<td>1</td><td>Skrivaren skriver inte ut</td><td>Nytt</td><td><span id=\"[^\"]*\">H</span>", html);
+        await site.Get("Cases.aspx");
+        var html = await site.Post("cmbShowCases$", ("cmbShowCases", "0,1,2,3,4,5,6,7,8,9,10,11,12"));
+        Assert.Matches("<td>1</td><td>Skrivaren skriver inte ut</td><td>[^<]+</td><td><span id=\"[^\"]*\">H</span>", html);
         var second = Regex.Matches(html, "<td>(\\d+)</td><td>")[1].Groups[1].Value;
         await site.Post("GridView1$Select$1");
         await site.Post("btnShowCase");

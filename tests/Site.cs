@@ -31,6 +31,8 @@ public class Site
     {
         var form = Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
             .ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Value);
+        foreach (Match select in Regex.Matches(Html, "<select name=\"([^\"]*)\".*?selected=\"selected\" value=\"([^\"]*)\"", RegexOptions.Singleline))
+            form[select.Groups[1].Value] = select.Groups[2].Value;
         foreach (var (field, value) in fields)
             form[Name(field)] = value;
         if (button.Contains('$') && !button.StartsWith("ctl00"))

@@ -1,6 +1,6 @@
 <%@ Page Language="C#" MasterPageFile="~/Default.master" CodeFile="Cases.aspx.cs" Inherits="Cases" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-  <asp:DropDownList ID="cmbShowCases" runat="server" AutoPostBack="true" OnSelectedIndexChanged="cmbShowCases_SelectedIndexChanged">
+  <asp:DropDownList ID="cmbShowCases" runat="server" EnableViewState="false" AutoPostBack="true" OnSelectedIndexChanged="cmbShowCases_SelectedIndexChanged">
     <asp:ListItem Value="0,1,2,3,4,5,6,7" Text="Öppna ärenden" />
     <asp:ListItem Value="8,9,10,11,12" Text="Stängda ärenden" />
     <asp:ListItem Value="0,1,2,3,4,5,6,7,8,9,10,11,12" Text="Alla ärenden" />
@@ -17,7 +17,7 @@
     </Columns>
   </asp:GridView>
   <asp:SqlDataSource ID="sqlCases" runat="server" ConnectionString="<%$ ConnectionStrings:Helpdesk %>" ProviderName="<%$ ConnectionStrings:Helpdesk.ProviderName %>"
-    OnSelecting="sqlCases_Selecting" SelectCommand="SELECT caseid, casename, casestatus FROM cases ORDER BY caseid" />
+    OnSelecting="sqlCases_Selecting" FilterExpression="CaseStatus in(0,1,2,3,4,5,6,7)" SelectCommand="SELECT caseid, casename, casestatus FROM cases ORDER BY caseid" />
   <asp:SqlDataSource ID="sqlCaseRoles" runat="server" ConnectionString="<%$ ConnectionStrings:Helpdesk %>" ProviderName="<%$ ConnectionStrings:Helpdesk.ProviderName %>"
     OnSelecting="sqlCaseRoles_Selecting" SelectCommand="SELECT casecontactrole FROM casecontacts WHERE userloginname = @UserLoginName AND caseid = @CaseRowId">
     <SelectParameters>

@@ -73,7 +73,7 @@ public partial class Cases : PageBase
     protected void GridView1_DataBound(object sender, EventArgs e)
     {
         if (GridView1.Rows.Count > 0)
-            Session["SelectedCaseId"] = GridView1.DataKeys[0].Value;
+            Session["SelectedCaseId"] = GridView1.DataKeys[Math.Max(GridView1.SelectedIndex, 0)].Value;
     }
     protected void GridView1_SelectedIndexChanged(object sender, EventArgs e)
     {
