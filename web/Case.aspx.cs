@@ -37,8 +37,8 @@ public partial class Case : PageBase
 
         if (!Page.IsPostBack)
         {
-            txtCaseEventText.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnAddCaseEvent.UniqueID + "').click();return false;} else { return true; }";
-            FileUpload1.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnUpload.UniqueID + "').click();return false;} else { return true; }";
+            txtCaseEventText.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnAddCaseEvent.ClientID + "').click();return false;} else { return true; }";
+            FileUpload1.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnUpload.ClientID + "').click();return false;} else { return true; }";
         }
        
     }    
@@ -105,14 +105,14 @@ public partial class Case : PageBase
 
     protected void btnApproved_click(object sender, EventArgs e)
     {
-        Session["UpdateCaseStatus"] = CaseStatus.DecisionMakerApproved;
+        Session["UpdateCaseStatus"] = CaseStatus.DS_CASE_STATUS_APPROVED;
 
         sqlGetCase.Update();
     }
 
     protected void btnNotApproved_Click(object sender, EventArgs e)
     {
-        Session["UpdateCaseStatus"] = CaseStatus.DecisionMakerDisApproved;
+        Session["UpdateCaseStatus"] = CaseStatus.DS_CASE_STATUS_NOTAPPROVED;
 
         sqlGetCase.Update();
     }
