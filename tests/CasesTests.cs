@@ -33,10 +33,10 @@ public class CasesTests
     public async Task ReceiptButtonsLeadOn()
     {
         var site = await Site.SignedIn("kund");
-        foreach (var (button, path) in new[] { ("btnNewCase", "NewCase.aspx"), ("btnStart", "Start.aspx"), ("btnCase", "Case.aspx?Id=7") })
+        foreach (var (button, path) in new[] { ("btnNewCase", "NewCase.aspx"), ("btnStart", "Start.aspx"), ("btnCase", "Case.aspx?Id=1") })
         {
-            await site.Get("NewCaseReceipt.aspx?Id=7");
-            Assert.Contains("lblCaseID\">7<", site.Html);
+            await site.Get("NewCaseReceipt.aspx?Id=1");
+            Assert.Contains("lblCaseID\">1<", site.Html);
             await site.Post(button);
             Assert.Equal(path, site.Path);
         }
