@@ -14,7 +14,7 @@ public partial class Search : PageBase
 
         if (!Page.IsPostBack)
         {
-            txtSearch.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnSearch.UniqueID + "').click();return false;} else { return true; }";
+            txtSearch.Attributes["onkeydown"] = "if(event.keyCode == 13) { document.getElementById('" + btnSearch.ClientID + "').click();return false;} else { return true; }";
 
             if ((Request.QueryString["SearchStr"] != null) && (Request.QueryString["SearchStr"] != ""))
             {
