@@ -27,6 +27,7 @@ public class SignInTests
         {
             site = await Site.SignedIn(user, password);
             Assert.Contains("Inloggningen misslyckades", site.Html);
+            Assert.DoesNotContain("Case.aspx?Id", await site.Get("Start.aspx"));
             await site.Get("Cases.aspx");
             Assert.StartsWith("LoginPage.aspx", site.Path);
         }
