@@ -41,6 +41,7 @@ public class CaseTests
         var site = await Site.SignedIn("kund");
         await site.Get("Case.aspx?Id=1");
         var name = "skarmbild" + Guid.NewGuid().ToString("N");
+        await site.Post("btnUpload");
         await site.Post("btnUpload", name + ".png", new byte[] { 1, 2, 3 });
         Assert.Contains($"<td>{name}</td>", site.Html);
         Assert.Contains($"<td>Fil: {name} lades till ärendet</td>", site.Html);

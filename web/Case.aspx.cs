@@ -64,6 +64,9 @@ public partial class Case : PageBase
 
     protected void btnUpload_Click(object sender, EventArgs e)
     {
+        if (FileUpload1.FileName == "")
+            return;
+
         string newDocumentId = Guid.NewGuid().ToString();
         string fileName = FileUpload1.FileName.Replace(".", "." + newDocumentId + ".");
         string path = Util.GetFileUploadPath() + fileName;

@@ -12,7 +12,7 @@ public partial class NewCaseReceipt : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         hiddenCaseID.Value = Request.QueryString["Id"];
-        lblCaseID.Text = hiddenCaseID.Value;        
+        lblCaseID.Text = Server.HtmlEncode(hiddenCaseID.Value);        
     }
 
     protected void btnNewCase_Click(object sender, EventArgs e)
