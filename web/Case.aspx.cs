@@ -152,6 +152,6 @@ public partial class Case : PageBase
     }  
     protected void btnBack_Click(object sender, EventArgs e)
     {
-        BackToRefferer();    
+        BackToReferrer();    
     }
 }

@@ -99,6 +99,6 @@ public partial class Cases : PageBase
     }
     protected void btnBack_Click(object sender, EventArgs e)
     {
-        BackToRefferer();
+        BackToReferrer();
     }
 }

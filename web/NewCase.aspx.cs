@@ -58,7 +58,7 @@ public partial class NewCase : PageBase
 
     protected void btnCancel_Click(object sender, EventArgs e)
     {
-        BackToRefferer();        
+        BackToReferrer();        
     }
 
 

@@ -10,7 +10,7 @@ public partial class Search : PageBase
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        SearchResultGrid1.AsRefferer = "Search.aspx";
+        SearchResultGrid1.AsReferrer = "Search.aspx";
 
         if (!Page.IsPostBack)
         {

@@ -14,7 +14,7 @@ public partial class FAQ : PageBase
         {
             InfoItem1.Visible = false;
             FAQList1.Visible = true;
-            FAQList1.AsRefferer = "faq.aspx";
+            FAQList1.AsReferrer = "faq.aspx";
         }
         else
         {

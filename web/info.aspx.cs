@@ -14,7 +14,7 @@ public partial class Info : PageBase
         {
             InfoItem1.Visible = false;
             InfoList1.Visible = true;
-            InfoList1.AsRefferer = "info.aspx";
+            InfoList1.AsReferrer = "info.aspx";
         }
         else
         {

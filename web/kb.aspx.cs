@@ -14,7 +14,7 @@ public partial class KB : PageBase
         {
             InfoItem1.Visible = false;
             KBList1.Visible = true;
-            KBList1.AsRefferer = "kb.aspx";
+            KBList1.AsReferrer = "kb.aspx";
         }
         else
         {

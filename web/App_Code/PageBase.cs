@@ -7,7 +7,7 @@ using System.Web.UI.HtmlControls;
 
 public class PageBase : System.Web.UI.Page
 {
-    public void BackToRefferer()
+    public void BackToReferrer()
     {
         if (Referrer != "" && IsLocalUrl(Referrer))
         {

@@ -7,16 +7,16 @@ using System.Web.UI.HtmlControls;
 
 public class PagePartBase : System.Web.UI.UserControl
 {
-    protected string asRefferer;
-    public string AsRefferer
+    protected string asReferrer;
+    public string AsReferrer
     {
         get
         {
-            return asRefferer;
+            return asReferrer;
         }
         set
         {
-            asRefferer = value;
+            asReferrer = value;
         }
     }
 }

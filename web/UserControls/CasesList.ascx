@@ -5,6 +5,6 @@
 </asp:SqlDataSource>
 <% if (Session["UserInfo"] != null) { %>
 <asp:Repeater ID="rptMyCases" runat="server" DataSourceID="sqlMyCases"><ItemTemplate>
-  <div><a href="Case.aspx?Id=<%# Eval("caseid") %>&amp;ref=<%# Server.UrlEncode(AsRefferer) %>"><%# Eval("caseid") %> <%# Server.HtmlEncode(Eval("casename").ToString()) %></a></div>
+  <div><a href="Case.aspx?Id=<%# Eval("caseid") %>&amp;ref=<%# Server.UrlEncode(AsReferrer) %>"><%# Eval("caseid") %> <%# Server.HtmlEncode(Eval("casename").ToString()) %></a></div>
 </ItemTemplate></asp:Repeater>
 <% } %>

@@ -4,6 +4,6 @@ public partial class UserControls_FaqPart : PagePartBase
 {
     protected new void Page_Load(object sender, EventArgs e)
     {
-        FAQGrid1.AsRefferer = AsRefferer;
+        FAQGrid1.AsReferrer = AsReferrer;
     }
 }

@@ -13,7 +13,7 @@ public partial class UserControls_GoBackPart : System.Web.UI.UserControl
 
     protected void btnGoBack_Click(object sender, EventArgs e)
     {
-        (this.Page as PageBase).BackToRefferer();
+        (this.Page as PageBase).BackToReferrer();
     }
 
     public bool HrVisible

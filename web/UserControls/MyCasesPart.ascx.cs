@@ -10,6 +10,6 @@ public partial class UserControls_MyCasesPart : PagePartBase
 {
     protected new void Page_Load(object sender, EventArgs e)
     {
-        CasesList1.AsRefferer = AsRefferer;
+        CasesList1.AsReferrer = AsReferrer;
     }
 }

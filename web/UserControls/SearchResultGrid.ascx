@@ -4,5 +4,5 @@
   <SelectParameters><asp:SessionParameter Name="SearchString" SessionField="SearchString" /></SelectParameters>
 </asp:SqlDataSource>
 <asp:Repeater ID="rptSearch" runat="server" DataSourceID="sqlSearch"><ItemTemplate>
-  <div><a href="info.aspx?infoid=<%# Eval("infoid") %>&amp;ref=<%# Server.UrlEncode(AsRefferer) %>"><%# Server.HtmlEncode(Eval("infoheader").ToString()) %></a></div>
+  <div><a href="info.aspx?infoid=<%# Eval("infoid") %>&amp;ref=<%# Server.UrlEncode(AsReferrer) %>"><%# Server.HtmlEncode(Eval("infoheader").ToString()) %></a></div>
 </ItemTemplate></asp:Repeater>

@@ -10,6 +10,6 @@ public partial class UserControls_StartInfo : PagePartBase
 {
     protected new void Page_Load(object sender, EventArgs e)
     {
-        InfoList1.AsRefferer = AsRefferer;
+        InfoList1.AsReferrer = AsReferrer;
     }
 }

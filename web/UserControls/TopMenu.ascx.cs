@@ -3,17 +3,17 @@ using System.Web.UI.WebControls;
 
 public partial class UserControls_TopMenu : PagePartBase
 {
-    protected string Refferer;
+    protected string Referrer;
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        Refferer = Request.Path.Substring(Request.Path.LastIndexOf("/") + 1);
+        Referrer = Request.Path.Substring(Request.Path.LastIndexOf("/") + 1);
 
         foreach (string key in Request.QueryString.Keys)
         {
             if (key.ToLower() != "ref")
             {
-                Refferer += (Refferer.Contains("?") ? "&" : "?") + Server.UrlEncode(key) + "=" + Server.UrlEncode(Request.QueryString[key]);
+                Referrer += (Referrer.Contains("?") ? "&" : "?") + Server.UrlEncode(key) + "=" + Server.UrlEncode(Request.QueryString[key]);
             }
         }
 
