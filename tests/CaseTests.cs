@@ -15,12 +15,12 @@ public class CaseTests
         Assert.Contains("Karin Kund: Beställare", html);
         Assert.Contains("Cecilia Chef: Beslutsfattare", html);
         Assert.Matches("name=\"[^\"]*btnSave\" value=\"Spara\" id=\"[^\"]*\" />", html);
-        Assert.Matches("name=\"[^\"]*btnFininshCase\" value=\"[^\"]*\" id=\"[^\"]*\" />", html);
+        Assert.Matches("name=\"[^\"]*btnFinishCase\" value=\"[^\"]*\" id=\"[^\"]*\" />", html);
 
         html = await (await Site.SignedIn("kund")).Get("Case.aspx?Id=1");
         Assert.Contains("Ärende 1: Skrivaren skriver inte ut", html);
         Assert.DoesNotContain("btnSave", html);
-        Assert.DoesNotContain("btnFininshCase", html);
+        Assert.DoesNotContain("btnFinishCase", html);
     }
 
     [Fact]
@@ -67,7 +67,7 @@ public class CaseTests
     {
         var site = await Site.SignedIn("handlaggare");
         await site.Get("Case.aspx?Id=1");
-        await site.Post("btnFininshCase");
+        await site.Post("btnFinishCase");
         Assert.Equal("FinishCase.aspx?CaseId=1&ref=Case.aspx?Id=1", site.Path);
         var solution = "Avslutad " + Guid.NewGuid();
         await site.Post("btnFinish", ("txtSolution", solution));
@@ -84,7 +84,7 @@ public class CaseTests
         var description = Regex.Match(await site.Get("Case.aspx?Id=1"), "txtDescription\"[^>]*>([^<]*)<").Groups[1].Value;
         await site.Post("btnApproved");
         Assert.Contains("Status: Godkänt<", site.Html);
-        await site.Post("btnDisApproved");
+        await site.Post("btnNotApproved");
         Assert.Contains("Status: Ej Godkänt<", site.Html);
         Assert.Contains(description + "</textarea>", site.Html);
     }

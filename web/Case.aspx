@@ -12,10 +12,10 @@
   </ItemTemplate></asp:FormView>
   <asp:Button ID="btnSave" runat="server" Text="Spara" OnClick="btnSave_Click" />
   <asp:Button ID="btnDontSave" runat="server" Text="Spara inte" OnClick="btnDontSave_Click" />
-  <asp:Button ID="btnFininshCase" runat="server" Text="Avsluta ärendet" OnClick="btnFinishCase_click" />
+  <asp:Button ID="btnFinishCase" runat="server" Text="Avsluta ärendet" OnClick="btnFinishCase_click" />
   <asp:Button ID="btnNotFinished" runat="server" Text="Ej avslutat" OnClick="btnNotFinished_click" />
   <asp:Button ID="btnApproved" runat="server" Text="Godkänn" OnClick="btnApproved_click" />
-  <asp:Button ID="btnDisApproved" runat="server" Text="Godkänn inte" OnClick="btnNotApproved_Click" />
+  <asp:Button ID="btnNotApproved" runat="server" Text="Godkänn inte" OnClick="btnNotApproved_Click" />
   <asp:Button ID="btnBack" runat="server" Text="Tillbaka" OnClick="btnBack_Click" />
   <h3>Kontakter</h3>
   <asp:Repeater ID="rptCaseContacts" runat="server" DataSourceID="sqlCaseContacts"><ItemTemplate>

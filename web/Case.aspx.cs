@@ -18,19 +18,19 @@ public partial class Case : PageBase
         bool IsCaseHandler = bool.Parse(((System.Data.DataView)(this.sqlIsCaseContact.Select(System.Web.UI.DataSourceSelectArguments.Empty)))[0]["CaseHandler"].ToString());
         bool IsCaseDecisionMaker = bool.Parse(((System.Data.DataView)(this.sqlIsCaseContact.Select(System.Web.UI.DataSourceSelectArguments.Empty)))[0]["CaseDecisionMaker"].ToString());
 
-        btnFininshCase.Visible = user.UserHandler;
+        btnFinishCase.Visible = user.UserHandler;
         btnNotFinished.Visible = false;
         btnSave.Visible = user.UserHandler;
         btnDontSave.Visible = user.UserHandler;
         btnApproved.Visible = user.UserDecisionMaker;
-        btnDisApproved.Visible = user.UserDecisionMaker;
+        btnNotApproved.Visible = user.UserDecisionMaker;
 
-        btnFininshCase.Enabled = user.UserHandler ? IsCaseHandler : false;
+        btnFinishCase.Enabled = user.UserHandler ? IsCaseHandler : false;
         btnNotFinished.Enabled = false;
         btnSave.Enabled = user.UserHandler ? IsCaseHandler : false;
         btnDontSave.Enabled = user.UserHandler ? IsCaseHandler : false;
         btnApproved.Enabled = user.UserDecisionMaker ? IsCaseDecisionMaker : false;
-        btnDisApproved.Enabled = user.UserDecisionMaker ? IsCaseDecisionMaker : false;
+        btnNotApproved.Enabled = user.UserDecisionMaker ? IsCaseDecisionMaker : false;
 
         ((TextBox)FormView2.FindControl("txtDescription")).ReadOnly = (user.UserHandler && IsCaseHandler) ? false : true;
         ((TextBox)FormView2.FindControl("txtSolution")).ReadOnly = (user.UserHandler && IsCaseHandler) ? false : true;
@@ -140,8 +140,8 @@ public partial class Case : PageBase
         Session["UpdateCaseDescription"] = ((TextBox)FormView2.FindControl("txtDescription")).Text;
         Session["UpdateCaseSolution"] = ((TextBox)FormView2.FindControl("txtSolution")).Text;
 
-        System.Data.DataView tmpView = (System.Data.DataView)(this.sqlGetCase.Select(System.Web.UI.DataSourceSelectArguments.Empty));
-        Session["UpdateCaseStatus"] = tmpView[0]["CaseStatus"];
+        System.Data.DataView caseView = (System.Data.DataView)(this.sqlGetCase.Select(System.Web.UI.DataSourceSelectArguments.Empty));
+        Session["UpdateCaseStatus"] = caseView[0]["CaseStatus"];
 
         sqlGetCase.Update();
     }

@@ -29,7 +29,7 @@ public partial class Search : PageBase
 
         txtSearch.Focus();
     }
-    protected void Button1_Click(object sender, EventArgs e)
+    protected void btnSearch_Click(object sender, EventArgs e)
     {
         if (txtSearch.Text != Session["SearchString"].ToString())
         {
