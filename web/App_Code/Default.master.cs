@@ -14,15 +14,6 @@ public class DefaultMaster :  System.Web.UI.MasterPage
     protected ContentPlaceHolder ContentPlaceHolder1;
     protected HtmlForm form1;
 
-    protected DefaultProfile Profile
-    {
-        get { return (DefaultProfile)Context.Profile; }
-    }
-    protected HttpApplication ApplicationInstance
-    {
-        get { return Context.ApplicationInstance; }
-    }
-   
 
     protected void Page_Load(object sender, EventArgs e)
     {
