@@ -15,8 +15,8 @@ public partial class Case : PageBase
     {
         User user = Session["UserInfo"] as User;
 
-        bool IsCaseHandler = bool.Parse(((System.Data.DataView)(this.sqlIsCaseContact.Select(System.Web.UI.DataSourceSelectArguments.Empty)))[0]["CaseHandler"].ToString());
-        bool IsCaseDecisionMaker = bool.Parse(((System.Data.DataView)(this.sqlIsCaseContact.Select(System.Web.UI.DataSourceSelectArguments.Empty)))[0]["CaseDecisionMaker"].ToString());
+        bool IsCaseHandler = bool.Parse(((DataView)sqlIsCaseContact.Select(DataSourceSelectArguments.Empty))[0]["CaseHandler"].ToString());
+        bool IsCaseDecisionMaker = bool.Parse(((DataView)sqlIsCaseContact.Select(DataSourceSelectArguments.Empty))[0]["CaseDecisionMaker"].ToString());
 
         btnFinishCase.Visible = user.UserHandler;
         btnNotFinished.Visible = false;
@@ -82,7 +82,7 @@ public partial class Case : PageBase
 
         Session["DocLinkDocumentId"] = newDocumentId;
         Session["DocLinkLinkType"] = "CSE";
-        DataView caseView = (DataView)(this.sqlGetCase.Select(System.Web.UI.DataSourceSelectArguments.Empty));
+        DataView caseView = (DataView)sqlGetCase.Select(DataSourceSelectArguments.Empty);
         Session["DocLinkLinkId"] = caseView[0]["CaseUniqueId"].ToString();
 
 
@@ -140,7 +140,7 @@ public partial class Case : PageBase
         Session["UpdateCaseDescription"] = ((TextBox)FormView2.FindControl("txtDescription")).Text;
         Session["UpdateCaseSolution"] = ((TextBox)FormView2.FindControl("txtSolution")).Text;
 
-        System.Data.DataView caseView = (System.Data.DataView)(this.sqlGetCase.Select(System.Web.UI.DataSourceSelectArguments.Empty));
+        DataView caseView = (DataView)sqlGetCase.Select(DataSourceSelectArguments.Empty);
         Session["UpdateCaseStatus"] = caseView[0]["CaseStatus"];
 
         sqlGetCase.Update();

@@ -43,7 +43,7 @@ public partial class Cases : PageBase
 
             Session["CaseRowId"] = ((DataRowView)e.Row.DataItem)["CaseId"];
 
-            System.Data.DataView CaseRolesView = (DataView)sqlCaseRoles.Select(System.Web.UI.DataSourceSelectArguments.Empty);
+            DataView CaseRolesView = (DataView)sqlCaseRoles.Select(DataSourceSelectArguments.Empty);
 
             if (CaseRolesView != null)
             {

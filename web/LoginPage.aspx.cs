@@ -20,7 +20,7 @@ public partial class LoginPage : System.Web.UI.Page
     {
         Session["UserLoginName"] = Login1.UserName;
 
-        DataView authView = (DataView)sqlGetUserAuthType.Select(System.Web.UI.DataSourceSelectArguments.Empty);
+        DataView authView = (DataView)sqlGetUserAuthType.Select(DataSourceSelectArguments.Empty);
 
         string authType = "";
         if (authView.Count > 0)
@@ -48,7 +48,7 @@ public partial class LoginPage : System.Web.UI.Page
         Session["UserLoginName"] = Login1.UserName;
         Session["UserPassword"] = Login1.Password;
 
-        DataView UserIdView = (DataView)sqlGetUserId.Select(System.Web.UI.DataSourceSelectArguments.Empty);
+        DataView UserIdView = (DataView)sqlGetUserId.Select(DataSourceSelectArguments.Empty);
 
         if (UserIdView.Count > 0)
         {

@@ -33,7 +33,7 @@ public partial class NewCase : PageBase
             Session["NewCaseEventText"] = "Fil: " + Path.GetFileNameWithoutExtension(FileUpload1.FileName) + " lades till ärendet";
             sqlGetCaseEvents.Insert();
         }
-        Response.Redirect("NewCaseReceipt.aspx" + "?Id=" + Session["NewCreatedCaseId"]);
+        Response.Redirect("NewCaseReceipt.aspx?Id=" + Session["NewCreatedCaseId"]);
     }
 
     private void AttachFile()

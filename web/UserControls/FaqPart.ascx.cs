@@ -2,7 +2,7 @@ using System;
 
 public partial class UserControls_FaqPart : PagePartBase
 {
-    protected new void Page_Load(object sender, EventArgs e)
+    protected void Page_Load(object sender, EventArgs e)
     {
         FAQGrid1.AsReferrer = AsReferrer;
     }

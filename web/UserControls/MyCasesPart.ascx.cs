@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 
 public partial class UserControls_MyCasesPart : PagePartBase
 {
-    protected new void Page_Load(object sender, EventArgs e)
+    protected void Page_Load(object sender, EventArgs e)
     {
         CasesList1.AsReferrer = AsReferrer;
     }

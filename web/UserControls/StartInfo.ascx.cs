@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 
 public partial class UserControls_StartInfo : PagePartBase
 {
-    protected new void Page_Load(object sender, EventArgs e)
+    protected void Page_Load(object sender, EventArgs e)
     {
         InfoList1.AsReferrer = AsReferrer;
     }
