@@ -101,7 +101,7 @@ public partial class Case : PageBase
 
     protected void btnNotFinished_click(object sender, EventArgs e)
     {
-        Session["UpdateCaseStatus"] = "0"; // Ej avslutat ärende
+        Session["UpdateCaseStatus"] = CaseStatus.DS_CASE_STATUS_NEW; // Ej avslutat ärende
 
         sqlGetCase.Update();
     }
