@@ -15,8 +15,9 @@ public partial class Case : PageBase
     {
         User user = Session["UserInfo"] as User;
 
-        bool IsCaseHandler = bool.Parse(((DataView)sqlIsCaseContact.Select(DataSourceSelectArguments.Empty))[0]["CaseHandler"].ToString());
-        bool IsCaseDecisionMaker = bool.Parse(((DataView)sqlIsCaseContact.Select(DataSourceSelectArguments.Empty))[0]["CaseDecisionMaker"].ToString());
+        DataView contactView = (DataView)sqlIsCaseContact.Select(DataSourceSelectArguments.Empty);
+        bool IsCaseHandler = bool.Parse(contactView[0]["CaseHandler"].ToString());
+        bool IsCaseDecisionMaker = bool.Parse(contactView[0]["CaseDecisionMaker"].ToString());
 
         btnFinishCase.Visible = user.UserHandler;
         btnNotFinished.Visible = false;
